@@ -1,5 +1,6 @@
 // Stand-in for an Entity Framework 4 provider for PostgreSQL: SQL for the command trees MyDomainService produces, run by Npgsql.
 using System;
+using System.Collections.Generic;
 using System.Data.Common;
 using System.Data.Common.CommandTrees;
 using System.Data.Metadata.Edm;
@@ -135,7 +136,7 @@ namespace PostgreSqlEntityProvider
             return "DELETE FROM " + Table(delete.Target) + " WHERE " + this.Sql(delete.Predicate);
         }
 
-        private string List(System.Collections.Generic.IList<DbModificationClause> clauses, Func<DbSetClause, string> sql)
+        private string List(IList<DbModificationClause> clauses, Func<DbSetClause, string> sql)
         {
             return string.Join(", ", clauses.Cast<DbSetClause>().Select(sql));
         }
