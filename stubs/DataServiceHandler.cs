@@ -56,7 +56,7 @@ namespace System.Web.DomainServices
             foreach (var entry in this.serializer.Deserialize<List<Dictionary<string, object>>>(body))
             {
                 string operation = entry["Operation"] as string;
-                MethodInfo method = service.GetType().GetMethods().FirstOrDefault(m => Operations.Contains(operation) && m.Name.StartsWith(operation) && m.GetParameters().Length > 0);
+                MethodInfo method = Operations.Contains(operation) ? service.GetType().GetMethods().FirstOrDefault(m => m.Name.StartsWith(operation) && m.GetParameters().Length > 0) : null;
                 if (method == null)
                 {
                     response.StatusCode = 404;

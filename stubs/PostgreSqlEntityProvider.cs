@@ -17,6 +17,8 @@ namespace PostgreSqlEntityProvider
     {
         public static readonly ProviderFactory Instance = new ProviderFactory();
 
+        private static readonly ProviderServices Services = new ProviderServices();
+
         static ProviderFactory()
         {
             // Mono's System.Data.Entity lacks EF's XSD resources; permissive schemas stand in for them.
@@ -40,7 +42,7 @@ namespace PostgreSqlEntityProvider
 
         public object GetService(Type serviceType)
         {
-            return serviceType == typeof(DbProviderServices) ? new ProviderServices() : null;
+            return serviceType == typeof(DbProviderServices) ? Services : null;
         }
     }
 
