@@ -11,10 +11,10 @@ setup)
     pg_ctlcluster 15 main start || true
     su postgres -c "psql -c \"CREATE ROLE people LOGIN PASSWORD 'people'\"" || true
     su postgres -c "createdb -O people peopledb" || true
-    PGPASSWORD=people psql -h localhost -U people -d peopledb -f 002_SilverlightDataAppWeb/RegTable.sql
+    PGPASSWORD=people psql -h localhost -U people -d peopledb -f SilverlightDataApp.Web/RegTable.sql
     ;;
 start)
-    web=$PWD/002_SilverlightDataAppWeb/src
+    web=$PWD/SilverlightDataApp.Web
     sed "s|WEBROOT|$web|; s|FASTCGI_PORT|$FASTCGI_PORT|; s|PORT|$PORT|" nginx.conf > /tmp/silverlightdataapp-nginx.conf
     trap 'kill $(jobs -p) 2>/dev/null' EXIT
     fastcgi-mono-server4 /applications=/:"$web" /socket=tcp:127.0.0.1:"$FASTCGI_PORT" &
